@@ -113,10 +113,10 @@ public class FPLocalization : MonoBehaviour
 	/// </summary>
 	/// <returns>return str</returns>
 	/// <param name="input">Input.</param>
-	public void NumberToLocalizedString(int input) { NumberToLocalizedString(input.ToString());	}
-	public void NumberToLocalizedString(float input) { NumberToLocalizedString(input.ToString());	}
-	public void NumberToLocalizedString(double input) { NumberToLocalizedString(input.ToString());	}
-	public void NumberToLocalizedString(long input) { NumberToLocalizedString(input.ToString());	}
+	public string NumberToLocalizedString(int input) { return NumberToLocalizedString(input.ToString());	}
+	public string NumberToLocalizedString(float input) { return NumberToLocalizedString(input.ToString());	}
+	public string NumberToLocalizedString(double input) { return NumberToLocalizedString(input.ToString());	}
+	public string NumberToLocalizedString(long input) { return NumberToLocalizedString(input.ToString());	}
 	public string NumberToLocalizedString(string input)
 	{
 		var str = new StringBuilder(input.Length);
@@ -380,7 +380,7 @@ public class FPLocalization : MonoBehaviour
 	//Refract all LocalizaedFonts to one font
 	public void FontCleanup()
 	{
-		if (LocalizedFonts.Count < 0 || LocalizedFont == null)
+		if (LocalizedFonts.Count == 0)
 		{
 			return;	
 		}

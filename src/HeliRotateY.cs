@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Spins a rotor about its Y axis, speed in degrees a second.
+/// </summary>
+public class HeliRotateY : MonoBehaviour {
+
+	public float speed = 1000;
+
+	void Update () {
+		transform.rotation = transform.rotation * Quaternion.AngleAxis (speed * Time.deltaTime, Vector3.up);
+	}
+
+	public void setSpeedAbs (float newSpeed) {
+		speed = newSpeed;
+	}
+
+	public float getSpeed () {
+		return speed;
+	}
+}
