@@ -9,6 +9,7 @@ public class Write : MonoBehaviour {
 	public string failedExplication = "";
 
 	private string topLeft = "";
+	private string textFin = "";
 
 	// Writes message at the top left. The style and the flag are for the skin's art.
 	public void ecrireTopLeft (string message, int style, bool inMission) {
@@ -22,12 +23,15 @@ public class Write : MonoBehaviour {
 	}
 
 	public void changeTextFin () {
-		topLeft = "Mission complete : " + Config.winNbStar + " stars - Score : " + Config.winScore;
+		textFin = "Mission complete : " + Config.winNbStar + " stars - Score : " + Config.winScore;
 	}
 
 	void OnGUI () {
 		GUI.skin = Config.guiskin;
 		GUI.Label (new Rect (10, 10, 600 * Config.WidthRatio, 60 * Config.HeightRatio), topLeft, "GameLabelMission");
+		if (textFin != "") {
+			GUI.Label (new Rect (10, 40, 600 * Config.WidthRatio, 30 * Config.HeightRatio), textFin, "GameLabelMission");
+		}
 		if (Config.currentScore2 >= 0) {
 			GUI.Label (new Rect (10, 70, 300 * Config.WidthRatio, 30 * Config.HeightRatio), "Distance : " + Config.currentScore2.ToString ("F1"), "GameLabelDist");
 		}

@@ -35,7 +35,8 @@ namespace UnityEngine
         {
             this.name = name;
             scene.Add(this);
-            transform = AddComponent<Transform>();
+            transform = new Transform { gameObject = this };
+            components.Add(transform);
         }
 
         public bool activeInHierarchy
