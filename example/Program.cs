@@ -20,13 +20,12 @@ public static class Program
 		if (run == "roundup" || run == "sheep")
 		{
 			Scene.Enter(Scene.RoundUp(run == "roundup" ? 1 : 2));
-			Play(() => Scene.Fly(Scene.NextAnimal() ?? GameObject.Find("Player").transform, 6, 20), () => Config.Step != 1);
+			RoundUp();
 		}
 		else if (run == "chase")
 		{
 			Scene.Enter(Scene.Chase());
-			Rigidbody ai = GameObject.Find("AI").GetComponent<Rigidbody>();
-			Play(() => Scene.Fly(ai.transform, 9, 16), () => Config.Step != 1 || ai.isKinematic);
+			Chase(9);
 		}
 		else
 		{
@@ -34,6 +33,19 @@ public static class Program
 			return;
 		}
 		Console.WriteLine("Step " + Config.Step + ", stars " + Config.winNbStar + ", score " + Config.winScore);
+	}
+
+	// The player flies to each animal in turn until the mission ends.
+	public static void RoundUp()
+	{
+		Play(() => Scene.Fly(Scene.NextAnimal() ?? GameObject.Find("Player").transform, 6, 20), () => Config.Step != 1);
+	}
+
+	// The player follows the copter, no closer than distance, until the mission ends or the copter has landed.
+	public static void Chase(float distance)
+	{
+		Rigidbody ai = GameObject.Find("AI").GetComponent<Rigidbody>();
+		Play(() => Scene.Fly(ai.transform, distance, 16), () => Config.Step != 1 || ai.isKinematic);
 	}
 
 	// Steps frames of 50 ms with the player's input until done, for five minutes at most, and prints
