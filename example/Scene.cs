@@ -38,7 +38,6 @@ public static class Scene
 	static GameObject Common(string language)
 	{
 		SceneManager.LoadScene("Level");
-		FPLocalization.Instance = null;
 		Add("Managers", 0, 0).AddComponent<FPLocalization>().forceLanguage = language;
 		Add("Player", 0, 0).AddComponent<Collider>();
 		var camera = Add("Main Camera", 0, 0);

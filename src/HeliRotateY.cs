@@ -7,8 +7,12 @@ public class HeliRotateY : MonoBehaviour {
 
 	public float speed = 1000;
 
+	protected virtual Vector3 axis {
+		get { return Vector3.up; }
+	}
+
 	void Update () {
-		transform.rotation = transform.rotation * Quaternion.AngleAxis (speed * Time.deltaTime, Vector3.up);
+		transform.rotation = transform.rotation * Quaternion.AngleAxis (speed * Time.deltaTime, axis);
 	}
 
 	public void setSpeedAbs (float newSpeed) {

@@ -13,7 +13,6 @@ public abstract class HostTest
 	protected HostTest()
 	{
 		SceneManager.LoadScene("Test");
-		FPLocalization.Instance = null;
 		FPLocalization.replaceFonts = false;
 		Config.Step = 0;
 		Config.LOW_FPS = Config.VERY_LOW_FPS = Config.forceLOWFPS = Config.DEBUG = false;

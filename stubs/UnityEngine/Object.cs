@@ -19,7 +19,12 @@ namespace UnityEngine
         {
             o.destroyed = true;
             if (o is Component c) c.gameObject.components.Remove(c);
-            if (o is GameObject g) { GameObject.scene.Remove(g); foreach (var child in g.transform.children.ToArray()) Destroy(child.gameObject); }
+            if (o is GameObject g)
+            {
+                GameObject.scene.Remove(g);
+                foreach (var component in g.components) component.destroyed = true;
+                foreach (var child in g.transform.children.ToArray()) Destroy(child.gameObject);
+            }
         }
     }
 
