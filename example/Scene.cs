@@ -35,20 +35,21 @@ public static class Scene
 	}
 
 	// What every mission scene holds: camera, player, localization and the missions' start points.
-	static GameObject Common(string language)
+	static GameObject Common()
 	{
 		SceneManager.LoadScene("Level");
-		Add("Managers", 0, 0).AddComponent<FPLocalization>().forceLanguage = language;
+		Add("Managers", 0, 0).AddComponent<FPLocalization>();
 		Add("Player", 0, 0).AddComponent<Collider>();
 		var camera = Add("Main Camera", 0, 0);
 		camera.AddComponent<Camera>();
 		camera.AddComponent<Write>();
-		return Add("Missions", 0, 0);
+		var missions = Add("Missions", 0, 0);
+		missions.AddComponent<ManageMission>();
+		return missions;
 	}
 
 	static StartMission Start(GameObject missions, GameObject root, int opt1, float star2, float star3)
 	{
-		missions.AddComponent<ManageMission>();
 		var start = Add("StartMission", 0, 0, missions).AddComponent<StartMission>();
 		start.opt1 = opt1; start.star2 = star2; start.star3 = star3; start.mission = root;
 		return start;
@@ -57,7 +58,7 @@ public static class Scene
 	// Round-up: five animals, each with two checkpoints that lead away from the farm.
 	public static StartMission RoundUp(int opt1)
 	{
-		var missions = Common("");
+		var missions = Common();
 		var beacon = Add("Beacon", 0, 0).AddComponent<Beacon>();
 		beacon.minY = 0; beacon.maxY = 10; beacon.Speed = 5;
 		Add("Ring", 0, 0, beacon.gameObject).AddComponent<BeaconRing>();
@@ -79,7 +80,7 @@ public static class Scene
 	// Chase: the copter's route forks after its first point, scores up to ParcoursPos4 and ends at the pad.
 	public static StartMission Chase()
 	{
-		var missions = Common("");
+		var missions = Common();
 		var root = Root("ChaseMission");
 		var ai = Add("AI", 0, 10, root);
 		ai.AddComponent<FollowMeCopter>().DistanceFailed = 20;
