@@ -77,13 +77,13 @@ public class BirdExt : MonoBehaviour {
                 // already holds.
                 if (Config.currentMISSION.opt1 == 2)
                 {
-                    int rr = GarnonoUtils.nbRandom(3);
-                    if(rr==0)
+                    int clipIndex = GarnonoUtils.nbRandom(3);
+                    if(clipIndex==0)
                     {
                         GetComponent<AudioSource>().clip = clip1;
                     }
                     else
-                    if (rr == 1)
+                    if (clipIndex == 1)
                     {
                         GetComponent<AudioSource>().clip = clip2;
                     }
@@ -103,19 +103,19 @@ public class BirdExt : MonoBehaviour {
 		if (Config.Step == 1 || Config.Step == 5) {
 		
 			if (!isFinished) {
-                bool over15 = false;
+                bool refreshBeacon = false;
                 refreshDist += Time.deltaTime;
                 // The beacon target is chosen again at most about once a second, not every frame.
                 if(refreshDist >= 1)
                 {
                     refreshDist = 0;
-                    over15 = true;
+                    refreshBeacon = true;
                 }
 
                 // 1000 stands for no remaining animal and stays as the result when every animal is
                 // out.
                 float winDist = 1000f;
-                float winDist2 = 1000f;
+                float beaconDist = 1000f;
 
                 foreach (WolfOne animal in allChildren)
                 {
@@ -130,11 +130,11 @@ public class BirdExt : MonoBehaviour {
 
 
 
-                        if ((over15) && (!animal.isAlmostOut))
+                        if ((refreshBeacon) && (!animal.isAlmostOut))
                         {
-                            if (dist < winDist2)
+                            if (dist < beaconDist)
                             {
-                                winDist2 = dist;
+                                beaconDist = dist;
                                 // This is called for each closer animal found, so the last call in
                                 // the loop points at the nearest one.
                                 myWrite.changeBeacon(animal.transform);
@@ -239,15 +239,15 @@ public class BirdExt : MonoBehaviour {
                 myWrite.ecrireTopLeft("Good !! The Wolfs have left the property", 2, false);
 
                 // Rounds to one decimal first, so 30.04 compares as 30.0, the value shown.
-                float time2 = Mathf.Round(mytime * 10) / 10;
+                float roundedTime = Mathf.Round(mytime * 10) / 10;
                 // Three stars need a time within star2 and no hurts. Within star2 with hurts gives
                 // 2 stars. Anything slower gives 1.
-                if (time2 <= Config.currentMISSION.star2 && Config.currentScore == 0)
+                if (roundedTime <= Config.currentMISSION.star2 && Config.currentScore == 0)
                 {
                     Config.winNbStar = 3;
                 }
                 else
-                if (time2 <= Config.currentMISSION.star2)
+                if (roundedTime <= Config.currentMISSION.star2)
                 {
                     Config.winNbStar = 2;
                 }
@@ -255,7 +255,7 @@ public class BirdExt : MonoBehaviour {
                 {
                     Config.winNbStar = 1;
                 }
-                Config.winScore = time2.ToString("F1");
+                Config.winScore = roundedTime.ToString("F1");
             
             }
             else
@@ -264,13 +264,13 @@ public class BirdExt : MonoBehaviour {
 
 
                 // Fewer hurts is better. At most star3 gives 3 stars, at most star2 gives 2.
-                float time = Config.currentScore;
-                if (time <= Config.currentMISSION.star3)
+                float hurts = Config.currentScore;
+                if (hurts <= Config.currentMISSION.star3)
                 {
                     Config.winNbStar = 3;
                 }
                 else
-                if (time <= Config.currentMISSION.star2)
+                if (hurts <= Config.currentMISSION.star2)
                 {
                     Config.winNbStar = 2;
                 }
@@ -278,7 +278,7 @@ public class BirdExt : MonoBehaviour {
                 {
                     Config.winNbStar = 1;
                 }
-                Config.winScore = time.ToString();
+                Config.winScore = hurts.ToString();
 
             }
             // The delay lets the success sound and message play before the win is reported.
