@@ -19,9 +19,9 @@ public class Beacon : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        foreach (BeaconRing braing in allRing)
+        foreach (BeaconRing ring in allRing)
         {
-            pos = braing.transform.position;
+            pos = ring.transform.position;
             pos.y = pos.y - Time.deltaTime * Speed;
             if(pos.y < minY)
             {
@@ -29,7 +29,7 @@ public class Beacon : MonoBehaviour {
                 // a y of -0.5 becomes 9.5.
                 pos.y = pos.y + (maxY-minY);
             }
-            braing.transform.position = pos;
+            ring.transform.position = pos;
         }
 
 	}
