@@ -24,9 +24,9 @@ public class FollowMeCopter : MonoBehaviour {
 
 	private bool once;
 	private float wait1sec;
-	private UnityEngine.Vector2 v2Heli;
+	private Vector2 v2Heli;
 
-	private UnityEngine.Vector2 v2Car;
+	private Vector2 v2AiHeli;
 	// Set Up
 	public float DistanceFailed = 2f;
 
@@ -37,8 +37,8 @@ public class FollowMeCopter : MonoBehaviour {
 
 	private HeliRotateY rotatePale1;
 	private HeliRotateX rotatePale2;
-	private float velocity2;
-	private float velocity3;
+	private float velocityPale1;
+	private float velocityPale2;
 	public float waitBegin = 0f;
 	private float countBegin = 0f;
 	private ManageMission manageMission;
@@ -68,7 +68,7 @@ public class FollowMeCopter : MonoBehaviour {
 		myWrite = (Write) GameObject.Find("Main Camera").GetComponent(typeof(Write));
 
 		v2Heli = new Vector2(0f,0f);
-		v2Car = new Vector2(0f,0f);
+		v2AiHeli = new Vector2(0f,0f);
 
 		rotatePale1 = (HeliRotateY) GameObject.Find("ai_pale1").GetComponent(typeof(HeliRotateY));
 		rotatePale2 = (HeliRotateX) GameObject.Find("ai_pale2").GetComponent(typeof(HeliRotateX));
@@ -106,10 +106,10 @@ public class FollowMeCopter : MonoBehaviour {
 			// Distance AI / Player
 			v2Heli.x = myHeli.position.x;
 			v2Heli.y = myHeli.position.z;
-			v2Car.x = aiHeli.position.x;
-			v2Car.y = aiHeli.position.z;
+			v2AiHeli.x = aiHeli.position.x;
+			v2AiHeli.y = aiHeli.position.z;
 
-			distance = Mathf.Floor(Vector2.Distance(v2Heli, v2Car)) / 1.5f;
+			distance = Mathf.Floor(Vector2.Distance(v2Heli, v2AiHeli)) / 1.5f;
 
 			if(!StopScoring)
 			{
@@ -195,8 +195,8 @@ public class FollowMeCopter : MonoBehaviour {
 		{
 			if(isFinnished)
 			{
-				rotatePale1.setSpeedAbs(Mathf.SmoothDamp(rotatePale1.getSpeed(), 20.0f, ref velocity2, 1.8f));
-				rotatePale2.setSpeedAbs(Mathf.SmoothDamp(rotatePale2.getSpeed(), 20.0f, ref velocity3, 1.8f));
+				rotatePale1.setSpeedAbs(Mathf.SmoothDamp(rotatePale1.getSpeed(), 20.0f, ref velocityPale1, 1.8f));
+				rotatePale2.setSpeedAbs(Mathf.SmoothDamp(rotatePale2.getSpeed(), 20.0f, ref velocityPale2, 1.8f));
 			}
 		}
 	}
