@@ -13,7 +13,7 @@ public class GenerateMap : MonoBehaviour {
 
 		allLevelPositions = GameObject.Find("Missions").GetComponentsInChildren<StartMission>();
 	
-		ratioMap2D3D = (float) sizePNG/3000.0f;
+		ratioMap2D3D = sizePNG/3000.0f;
 
 		myMiniMap = new Texture2D (sizePNG, sizePNG, TextureFormat.ARGB32, false);
 		
