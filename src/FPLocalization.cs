@@ -238,7 +238,7 @@ public class FPLocalization : MonoBehaviour
 				{
 					
 					XmlNodeList StringArrayEntries = StringArrayParent.ChildNodes;        
-					List<string> StringList2 = new List<string>();
+					List<string> StringArrayValues = new List<string>();
 					
 					// Build the array
 					foreach (XmlNode StringArrayEntry in StringArrayEntries)
@@ -247,17 +247,17 @@ public class FPLocalization : MonoBehaviour
 						{
 							if(ISOLanguage != "ar")
 							{
-								StringList2.Add(UnescapeString(StringArrayEntry.InnerText.Trim()));
+								StringArrayValues.Add(UnescapeString(StringArrayEntry.InnerText.Trim()));
 							}
 							else
 							{
-								StringList2.Add(ArabicFixer.Fix(UnescapeString(StringArrayEntry.InnerText.Trim())));
+								StringArrayValues.Add(ArabicFixer.Fix(UnescapeString(StringArrayEntry.InnerText.Trim())));
 							}
 						}
 					}
 					
 					// Add the array to the dictionary
-					ArrayStrings.Add(StringArrayParent.Attributes[0].Value, StringList2);
+					ArrayStrings.Add(StringArrayParent.Attributes[0].Value, StringArrayValues);
 				}
 			}
 			
@@ -289,7 +289,7 @@ public class FPLocalization : MonoBehaviour
 		{
 			if(char.IsDigit(inNumbers[i]))
 			{
-				ResultNumbers += ArrayStrings["numbers"][int.Parse(inNumbers[i].ToString())].ToString();	
+				ResultNumbers += ArrayStrings["numbers"][int.Parse(inNumbers[i].ToString())];	
 			}
 			else
 			{
