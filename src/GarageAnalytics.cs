@@ -33,24 +33,21 @@ public class GarageAnalytics : MonoBehaviour {
 	
 	public static void buyCarAfterMessage(int numberCar)
 	{
-		int thisnb = numberCar+1;
 		stepAction++;
-		Debug.Log("Action After Garage Message Action Number Step "+stepAction +" Buy a new car Number "+thisnb);
+		Debug.Log("Action After Garage Message Action Number Step "+stepAction +" Buy a new car Number "+(numberCar+1));
 	}
 	
 	
 	public static void buyCarAfterMessageIAP(int numberCar)
 	{
-		int thisnb = numberCar+1;
 		stepAction++;
-		Debug.Log("Action After Garage Message Action Number Step "+stepAction +" Buy a new car Number "+thisnb);
+		Debug.Log("Action After Garage Message Action Number Step "+stepAction +" Buy a new car Number "+(numberCar+1));
 	}
 	
 	public static void ChangeColorAfterMessage(int numberCar)
 	{
-		int thisnb = numberCar+1;
 		stepAction++;
-		Debug.Log("Action After Garage Message Action Number Step "+stepAction +" Change Color Car Number "+thisnb);
+		Debug.Log("Action After Garage Message Action Number Step "+stepAction +" Change Color Car Number "+(numberCar+1));
 	}
 	
 	public static void JustExitGarage()
